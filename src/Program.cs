@@ -20,7 +20,7 @@ public static class VersionData
 
         static void Main(string[] args)
         {
-            if (args.Length == 0) return;
+            if (args.Length < 2) return;
             string filePath = args[0].Trim('\"');
             string revision = args[1];
 

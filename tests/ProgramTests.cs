@@ -26,11 +26,12 @@ namespace VersionIncrementer.Tests
         }
 
         [Fact]
-        public void NoArgumentsOrNoNumberInLineOneLeavesTheFile()
+        public void MissingArgumentsOrNoNumberInLineOneLeaveTheFile()
         {
             string path = Path.GetTempFileName();
             File.WriteAllText(path, "//x\\\\");
             Run();
+            Run(path);
             Assert.ThrowsAny<Exception>(() => Run(path, "7"));
             string contents = File.ReadAllText(path);
             File.Delete(path);
